@@ -19,12 +19,13 @@ public class Generator : MonoBehaviour {
 	}
 
 	public void BonuskDestroyEffectInstance (Vector2 position) {
-		// blank placeholder: the art is missing
+		// blank placeholder for missing art
 		new GameObject ("bonus_effect").transform.position = position;
 	}
 
 	public void GenLine () {
 		StaticUserData.score++;
+		lines.RemoveAll (obj => !obj);
 		foreach (GameObject obj in lines)
 			obj.transform.position -= Vector2.up;
 		int bonus = random.Next (7);

@@ -44,6 +44,8 @@ public class GameObject {
 
 	public void SetActive (bool value) => activeSelf = value;
 
+	public static implicit operator bool (GameObject g) => Engine.objects.Contains (g);
+
 	public T GetComponent<T> () => (T)(object)components.Find (c => c is T);
 
 	public T AddComponent<T> () where T : Component, new() {
@@ -84,7 +86,7 @@ public struct RaycastHit2D {
 }
 
 public static class Physics2D {
-	// the normal is that of the face the last step crossed
+	// normal: the face the last step crossed
 	public static RaycastHit2D Raycast (Vector2 origin, Vector2 direction, float distance, int layerMask) {
 		direction = Vector2.Normalize (direction) * .01f;
 		for (float s = 0; s <= distance; s += .01f, origin += direction)
@@ -110,7 +112,7 @@ public static class Engine {
 	internal static List<IEnumerator> routines = new ();
 
 	internal static void Call (Component c, string method) =>
-		c.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (c, null);
+		c.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (c, null);
 
 	public static void Frame () {
 		foreach (GameObject g in objects.ToArray ())

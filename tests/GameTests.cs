@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// one class: the tests share the scene
+// one class: tests share the scene
 public class GameTests {
 
 	[Fact]
