@@ -26,8 +26,8 @@ public static class Scene {
 	}
 
 	public static void Play (float angle) {
-		double a = angle * Math.PI / 180;
-		Core.GetInstance ().Shoot (new Vector2 ((float)Math.Cos (a), (float)Math.Sin (a)));
+		float a = angle * MathF.PI / 180;
+		Core.GetInstance ().Shoot (new Vector2 (MathF.Cos (a), MathF.Sin (a)));
 		do Engine.Frame ();
 		while (Generator.instance.game_status == Generator.GameStatus.MOVE);
 	}

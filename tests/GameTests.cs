@@ -14,7 +14,7 @@ public class GameTests {
 		var first = bricks.Keys.ToList ();
 		int round = StaticUserData.score;
 		Vector2 at = bricks[first[0]].transform.position;
-		Scene.Play ((float)(Math.Atan2 (at.Y + 4, at.X) * 180 / Math.PI));
+		Scene.Play (MathF.Atan2 (at.Y + 4, at.X) * 180 / MathF.PI);
 		Assert.DoesNotContain (first[0], bricks.Keys);
 		Assert.Equal (round + 1, StaticUserData.score);
 		Assert.All (bricks.Values, b => Assert.Equal (first.Contains (b.name) ? 3 : 4, b.transform.position.y));
