@@ -37,9 +37,9 @@ public class SaveManager : MonoBehaviour
         }
     }
 
-    public void SM_setReservScore(int _rt)
+    public void SM_setReservScore(int _score)
     {
-        PlayerPrefs.SetInt("ScoreReserv", _rt);
+        PlayerPrefs.SetInt("ScoreReserv", _score);
     }
 
     public int SM_getReservScore()
